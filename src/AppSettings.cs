@@ -601,13 +601,12 @@ public partial class AppSettings : BaseScriptableObject<FullInspector.FullSerial
         /// <returns></returns>
         public string GetUriInStore(string appId = null)
         {
-            // Null or empty falls back to this app's own id. The returned link does not depend on
-            // appId.
+            // Null or empty falls back to this app's own id.
             if (string.IsNullOrEmpty(appId))
             {
                 appId = this.appId;
             }
-            string result = "http://kids.example/";
+            string result = "market://details?id=" + appId;
             return result;
         }
         /// <summary>

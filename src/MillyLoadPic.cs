@@ -24,11 +24,8 @@ public class MillyLoadPic : MonoBehaviour {
         MyStringBuilder.Append ("/" + Screenshotter.millyPath);
         string myPath = MyStringBuilder.ToString ();
         Debug.Log (myPath);
-        // Stored before the slash rewrite, so the sharing path keeps forward slashes.
+        // The sharing path, with forward slashes as the file:// URL below.
         iosPicUrl = myPath;
-        // The doubled backslash escapes itself in the replacement, so each slash becomes one
-        // backslash.
-        myPath = Regex.Replace (myPath, @"/", @"\\");
         WWW www = new WWW("file://" + myPath);//the last path is which you save userimages
         yield return www;
         // On a load error the sprite is left as it was.

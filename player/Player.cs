@@ -10,7 +10,7 @@ using UnityEngine;
 /// </summary>
 public class Player
 {
-    public const string commands = "wait SECONDS, pause, resume, install APPID, uninstall APPID, touch APPKEY, answer N, push MESSAGE, show, quit";
+    private const string commands = "wait SECONDS, pause, resume, install APPID, uninstall APPID, touch APPKEY, answer N, push MESSAGE, show, quit";
 
     private readonly Dictionary<string, OpenAppLinkButton> _buttons = new Dictionary<string, OpenAppLinkButton>();
     private readonly AppPushController _pushController;

@@ -44,8 +44,8 @@ public static class Messenger
     private static void AddDelegate(string eventType, Delegate handler)
     {
         Delegate listeners;
-        if (eventTable.TryGetValue(eventType, out listeners) && listeners.GetType() != handler.GetType())
-        { throw new InvalidOperationException("Messenger: event '" + eventType + "' has listeners of type " + listeners.GetType() + ", not " + handler.GetType()); }
+        eventTable.TryGetValue(eventType, out listeners);
+        // Combine throws when the event's listeners are of another signature.
         eventTable[eventType] = Delegate.Combine(listeners, handler);
     }
 

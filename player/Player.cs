@@ -31,7 +31,9 @@ public class Player
             OpenAppLinkButton button = new GameObject(appKey).AddComponent<OpenAppLinkButton>();
             button.appKey = appKey;
             button.localAppLink = new GameObject(appKey + ".local");
+            button.localAppLink.transform.parent = button.transform;
             button.storeAppLink = new GameObject(appKey + ".store");
+            button.storeAppLink.transform.parent = button.transform;
             _buttons[appKey] = button;
         }
 

@@ -26,7 +26,7 @@ public class MillyLoadPic : MonoBehaviour {
         Debug.Log (myPath);
         // The sharing path, with forward slashes as the file:// URL below.
         iosPicUrl = myPath;
-        WWW www = new WWW("file://" + myPath);//the last path is which you save userimages
+        using WWW www = new WWW("file://" + myPath);//the last path is which you save userimages
         yield return www;
         // On a load error the sprite is left as it was.
         if (www != null && string.IsNullOrEmpty(www.error))

@@ -333,9 +333,7 @@ public partial class AppSettings : BaseScriptableObject<FullInspector.FullSerial
         }
         string GetAppConfigUriPath(AppConfigAssetsGroup assetsGroup, bool commonConfig = false, string subPath = null)
         {
-            string result = string.Empty;
-
-            return result;
+            return string.Empty;
         }
         /// <summary>
         /// Имя компании
@@ -480,8 +478,7 @@ public partial class AppSettings : BaseScriptableObject<FullInspector.FullSerial
                     _bundleVersions = new Dictionary<MageAppType, string>();
                 }
                 _bundleVersions.SafeSet(_activeAppType, value);
-                string verx = value;
-                var ver = GetVersion(verx);
+                var ver = GetVersion(value);
             }
         }
         /// <summary>
@@ -606,8 +603,7 @@ public partial class AppSettings : BaseScriptableObject<FullInspector.FullSerial
             {
                 appId = this.appId;
             }
-            string result = "market://details?id=" + appId;
-            return result;
+            return "market://details?id=" + appId;
         }
         /// <summary>
         /// Applicaton URL Scheme. SearApp ID полной версии. URI приложения в платформе исполнениия игры.
@@ -639,9 +635,7 @@ public partial class AppSettings : BaseScriptableObject<FullInspector.FullSerial
         }
         public string GetAppsDevUri()
         {
-            string url = string.Empty;
-            url = "http://kids.example/";
-            return url;
+            return "http://kids.example/";
         }
 
         [SerializeField]
@@ -861,9 +855,7 @@ public partial class AppSettings : BaseScriptableObject<FullInspector.FullSerial
                 }
                 // Looks up the active edition only. An edition missing from the map reads as
                 // false.
-                bool result = _splitBinary.SafeGet(_activeAppType, false);
-
-                return result;
+                return _splitBinary.SafeGet(_activeAppType, false);
             }
             private set
             {
@@ -915,8 +907,7 @@ public partial class AppSettings : BaseScriptableObject<FullInspector.FullSerial
                         {MageAppType.Freemium, false},
                     };
                 }
-                bool result = value;
-                _usePatchOBB.SafeSet(_activeAppType, result);
+                _usePatchOBB.SafeSet(_activeAppType, value);
             }
         }
         #endregion

@@ -54,7 +54,7 @@ public class AppDomainController : GlobalSingletonBehaviour<AppDomainController>
         Dictionary<MageAppType, AppSettings.AppLinkSettings> linkSet = appDomain.appLinks;
 
         string appId;
-        string appId2;
+        string fullAppId;
         string appUri;
         if (linkSet.ContainsKey(MageAppType.Freemium))
         {
@@ -87,7 +87,7 @@ public class AppDomainController : GlobalSingletonBehaviour<AppDomainController>
             }
             else if (linkSet.ContainsKey(MageAppType.Lite))
             {
-                appId2 = appId;
+                fullAppId = appId;
                 appId = linkSet[MageAppType.Lite].appId;
                 appUri = MgCommonUtils.GetAppLocalUri(appId);
                 if (SysUtilsProxy.AppIsInstalled(appUri))
@@ -101,7 +101,7 @@ public class AppDomainController : GlobalSingletonBehaviour<AppDomainController>
                     // When neither Full nor Lite is installed, a Full build sends the user to the
                     // Full store page; any other build sends them to the Lite page.
                     if (AppSettings.instance.appInfo.activeAppType == MageAppType.Full)
-                    { MgCommonUtils.GetAppInStore(appId2); }
+                    { MgCommonUtils.GetAppInStore(fullAppId); }
                     else
                     { MgCommonUtils.GetAppInStore(appId); }
                 }

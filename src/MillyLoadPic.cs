@@ -19,10 +19,10 @@ public class MillyLoadPic : MonoBehaviour {
     IEnumerator Load()
     {
         Debug.Log (Screenshotter.millyPath);
-        StringBuilder MyStringBuilder = new StringBuilder ();
-        MyStringBuilder.Append (Application.persistentDataPath);
-        MyStringBuilder.Append ("/" + Screenshotter.millyPath);
-        string myPath = MyStringBuilder.ToString ();
+        StringBuilder pathBuilder = new StringBuilder ();
+        pathBuilder.Append (Application.persistentDataPath);
+        pathBuilder.Append ("/" + Screenshotter.millyPath);
+        string myPath = pathBuilder.ToString ();
         Debug.Log (myPath);
         // The sharing path, with forward slashes as the file:// URL below.
         iosPicUrl = myPath;
